@@ -110,7 +110,7 @@ namespace QuadaDor.Explorer
             {
                 // Removes the last 11 characters, which is the length of ".properties". For
                 // example, "C:\db\test.properties" becomes "C:\db\test".
-                databaseTextBox.Text = openFileDialog.FileName.Substring(0, openFileDialog.FileName.Length - (9 + 2));
+                databaseTextBox.Text = openFileDialog.FileName.Substring(0, openFileDialog.FileName.Length - 11);
             }
         }
 
